@@ -1,0 +1,158 @@
+using UnityEngine;
+
+/// <summary>
+/// Bed card: spins once, can turn on gravity, and on Draw slides forward until it hits "Stop".
+/// </summary>
+public class L2BedCardExample : CardEffect
+{
+    public float rotate_speed = 60f;
+    public float m_gravity = 20;
+
+    public float ElasticForce = 500f;
+    float MaxAngle = 360;
+    [SerializeField]
+    private AudioClip m_Sound;
+    private AudioSource m_audioSource;
+    /// <summary>
+    /// Indexed by (int)Card.cardType; the order must match that enum.
+    /// </summary>
+    private bool[] canEffect = new bool[] {
+        true,false,false,false,false,false
+    };
+
+    public bool is_rotating;
+
+    public bool can_elastic;
+
+    public bool is_gravity;
+    public bool is_Fixed;
+    public bool is_draw;
+    /// <summary>
+    /// Degrees spun so far; reaching MaxAngle of 360 makes one full turn, and it never resets.
+    /// </summary>
+    float angle = 0;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        m_audioSource = GetComponent<AudioSource>();
+    }
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    private void FixedUpdate()
+    {
+        if (is_rotating)
+        {
+            if (angle < MaxAngle)
+            {
+                // Spins in place about its own up axis.
+                transform.RotateAround(transform.position, transform.up, rotate_speed * Time.deltaTime);
+                angle += rotate_speed * Time.deltaTime;
+            }
+            else
+            {
+                is_rotating = false;
+            }
+        }
+        if (is_gravity)
+        {
+            // Sets useGravity every step while is_gravity is set; this is idempotent.
+            CardEffectGravity();
+        }
+        if (is_Fixed) {
+            CardEffectFix();
+        }
+        if (is_draw) {
+            // Translate defaults to local space, so a world-space forward vector passed here gives
+            // forward only when the object is not rotated.
+            transform.Translate(transform.forward*Time.deltaTime*3);
+        }
+    }
+    public override bool CanPutCard(Card.cardType cardType)
+    {
+        if (cardType == Card.cardType.None)
+        {
+            return false;
+        }
+        return canEffect[(int)cardType];
+    }
+
+    public override bool MousePut(Card.cardType cardType)
+    {
+        switch (cardType)
+        {
+            case Card.cardType.Rotate:
+                CardEffectRotate(); break;
+            case Card.cardType.Gravity:
+                CardEffectGravity(); break;
+            case Card.cardType.Elastic:
+                CardEffectElastic(); break;
+            case Card.cardType.Fix:
+                CardEffectFix(); break;
+            case Card.cardType.Draw:
+                CardEffectDraw(); break;
+            case Card.cardType.Pass:
+                CardEffectPass(); break;
+            default:
+                break;
+        }
+        return false;
+    }
+
+    //use regular function to realize the effect
+    //旋转
+    private void CardEffectRotate()
+    {
+        is_rotating = true;
+    }
+    //重力
+    private void CardEffectGravity()
+    {
+        GetComponent<Rigidbody>().useGravity = true;
+    }
+    //弹力
+    private void CardEffectElastic()
+    {
+        can_elastic = true;
+    }
+    //固定”
+    private void CardEffectFix()
+    {
+        is_rotating = false;
+        this.GetComponent<Rigidbody>().isKinematic = true;
+    }
+    //复制
+    private void CardEffectDraw()
+    {
+        is_draw = true;
+        // Needs the AudioSource fetched in Start.
+        m_audioSource.PlayOneShot(m_Sound);
+    }
+    //穿越
+    private void CardEffectPass()
+    {
+
+
+    }
+    private void OnTriggerEnter(Collider other)
+    {
+        if (can_elastic && other.tag == "Player")
+        {
+            other.GetComponent<Rigidbody>().AddForce(transform.up * ElasticForce);
+        }
+        if (other.CompareTag("Stop"))
+        {
+            Debug.Log("hit");
+            // The only place the slide stops; without a "Stop" trigger in its path it keeps
+            // moving.
+            is_draw = false;
+        }
+
+
+    }
+
+}

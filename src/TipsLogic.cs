@@ -1,0 +1,39 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows a hint while the player is inside the trigger.
+/// </summary>
+public class TipsLogic : MonoBehaviour
+{
+    [SerializeField]
+    GameObject m_text;
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+    private void OnTriggerEnter(Collider other)
+    {
+        if (other.CompareTag("Player"))
+        {
+            m_text.SetActive(true);
+        }
+
+    }
+    private void OnTriggerExit(Collider other)
+    {
+        
+            // Hides on any exit, not only the Player's, so another collider leaving can hide a
+            // hint the player still stands in.
+            m_text.SetActive(false);
+        
+
+    }
+}
