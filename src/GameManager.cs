@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using Invector.vShooter;
-using Invector.vObjectControl;
 
 /// <summary>
 /// Persistent singleton for chapter, level and level state; scenes are named chapter-level, such as
