@@ -26,6 +26,11 @@ namespace UnityEngine
 
         public static bool QuitRequested { get; internal set; }
 
+        public static IReadOnlyList<GameObject> Objects
+        {
+            get { return objects; }
+        }
+
         public static void Step(int frames = 1)
         {
             for (int i = 0; i < frames; i++)
