@@ -40,7 +40,7 @@ namespace UnityEngine
                 {
                     CallIfLive(behaviour, "FixedUpdate");
                 }
-                foreach (GameObject gameObject in objects.ToArray())
+                foreach (GameObject gameObject in objects)
                 {
                     Rigidbody body = gameObject.GetComponent<Rigidbody>();
                     if (body != null && gameObject.activeInHierarchy)
@@ -202,7 +202,7 @@ namespace UnityEngine
         private static bool Doomed(Component component)
         {
             // An object destroyed in its Awake never starts, as in Unity.
-            return s_Destroys.Exists(d => d.due <= Time.time && (d.target == component || d.target == component.gameObject));
+            return s_Destroys.Exists(d => Due(d.due) && (d.target == component || d.target == component.gameObject));
         }
 
         internal static void Wake(Component component)

@@ -39,7 +39,7 @@ public abstract class World
 
     protected static void Enter(Component trigger, Component other)
     {
-        trigger.gameObject.SendMessage("OnTriggerEnter", other.GetComponent<Collider>() ?? other.gameObject.AddComponent<Collider>());
+        trigger.gameObject.SendMessage("OnTriggerEnter", other.GetComponent<Collider>());
     }
 
     protected static AudioClip Clip(string name, float seconds = 1f)

@@ -156,7 +156,7 @@ namespace UnityEngine
         {
             hitInfo = default;
             bool hit = false;
-            foreach (GameObject gameObject in Host.objects.ToArray())
+            foreach (GameObject gameObject in Host.objects)
             {
                 if (!gameObject.activeInHierarchy)
                 {
