@@ -22,9 +22,7 @@ public class CarHitLogic : MonoBehaviour
     {
         if (other.CompareTag("Player"))
         {
-            // Calls Dead on the GameManager on the referenced object rather than on the static
-            // instance.
-            m_object.GetComponent<GameManager>().Dead();
+            GameManager.gameManager.Dead();
         }
     }
 }

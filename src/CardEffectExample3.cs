@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Deadly obstacle: any "Player" entering its trigger calls m_manager.Dead(), whatever cards were
-/// played on it.
+/// Deadly obstacle: any "Player" entering its trigger calls GameManager.gameManager.Dead(),
+/// whatever cards were played on it.
 /// </summary>
 public class cardEffectExample3 : CardEffect
 {
@@ -124,7 +124,7 @@ public class cardEffectExample3 : CardEffect
     {
         if (other.tag=="Player") { 
             // Fires on every Player entry, including after Fix.
-            m_manager.Dead();
+            GameManager.gameManager.Dead();
         }
     }
 

@@ -23,7 +23,7 @@ public class CloudLogic : MonoBehaviour
         {
             cooldown = 3f;
             GameObject clone = Instantiate(Egg) as GameObject;
-            Egg.transform.position = transform.position;
+            clone.transform.position = transform.position;
         }
     }
     

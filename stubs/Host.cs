@@ -159,7 +159,8 @@ namespace UnityEngine
 
         private static void CallIfLive(MonoBehaviour behaviour, string methodName)
         {
-            if (behaviour.isActiveAndEnabled)
+            // A behaviour that never started, as one destroyed in its own Awake, gets no updates.
+            if (behaviour.isActiveAndEnabled && behaviour.started)
             {
                 Call(behaviour, methodName);
             }

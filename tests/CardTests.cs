@@ -26,6 +26,11 @@ public class CardTests : World
         Assert.Equal(2, shop.card.starNumber);
         Assert.Equal("1", shop.count.text);
         Assert.Equal("2", shop.stars.text);
+
+        // The next scene's own copy destroys itself in Awake and never shows its saved stars.
+        Make<Card>("CardManager").starNumber = 99;
+        Host.Step();
+        Assert.Equal("2", shop.stars.text);
     }
 
     [Fact]

@@ -101,12 +101,14 @@ public class LevelTests : World
             Assert.False(killer);
         }
 
+        // A level reached through an exit holds its own managers copy, which destroys itself.
+        GameManager copy = Make<GameManager>("GameManager");
         Kill(Make<DeathDecision>("Spikes"));
         CarHitLogic car = Make<CarHitLogic>("Car");
-        Host.Set(car, "m_object", game.gameObject);
+        Host.Set(car, "m_object", copy.gameObject);
         Kill(car);
         cardEffectExample3 flower = Make<cardEffectExample3>("Flower");
-        Host.Set(flower, "m_manager", game);
+        Host.Set(flower, "m_manager", copy);
         Kill(flower);
     }
 

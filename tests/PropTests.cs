@@ -79,11 +79,24 @@ public class PropTests : World
         {
             Host.Set(end, fields[i], parts[i]);
         }
+        parts[2].SetActive(false);
+        PlayableDirector cutscene = parts[2].AddComponent<PlayableDirector>();
         Enter(end, Body("Player"));
         Assert.Equal(new[] { false, true, true, true, false, false }, parts.Select(p => p.activeSelf));
+        Assert.Equal(PlayState.Playing, cutscene.state);
 
-        PlayableDirector director = Make<PlayableDirector>("Timeline");
-        PlayableDirector spin = Make<PlayableDirector>("SpinTimeline");
+        PlayableDirector Timeline(string name)
+        {
+            GameObject timeline = Make(name);
+            timeline.SetActive(false);
+            PlayableDirector stopped = timeline.AddComponent<PlayableDirector>();
+            stopped.playOnAwake = false;
+            timeline.SetActive(true);
+            return stopped;
+        }
+
+        PlayableDirector director = Timeline("Timeline");
+        PlayableDirector spin = Timeline("SpinTimeline");
         TimelineTrigger trigger = Make<TimelineTrigger>("TimelineZone");
         Host.Set(trigger, "TimeLine", director.gameObject);
         RotationLogic rotation = Make<RotationLogic>("SpinZone");
@@ -190,11 +203,21 @@ public class PropTests : World
         GameObject cloud = Make("Cloud");
         cloud.AddComponent<CloudFloatLogic>();
         CloudLogic drop = cloud.AddComponent<CloudLogic>();
-        Host.Set(drop, "Egg", Prefab("Egg"));
+        GameObject egg = Prefab("Egg");
+        egg.transform.position = new Vector3(5f, 5f, 5f);
+        Host.Set(drop, "Egg", egg);
         Host.Step(51);
         Assert.Equal("(0.84, 0.45, 0.54)", cloud.transform.position.ToString());
-        Assert.Single(Copies("Egg"));
-        Host.Step(105);
+        Assert.Equal(Vector3.zero, Assert.Single(Copies("Egg")).transform.position);
+
+        Vector3 cloudAtDrop = cloud.transform.position;
+        for (int i = 0; i < 105 && Copies("Egg").Length < 2; i++)
+        {
+            cloudAtDrop = cloud.transform.position;
+            Host.Step();
+        }
         Assert.Equal(2, Copies("Egg").Length);
+        Assert.Equal(cloudAtDrop, Copies("Egg")[1].transform.position);
+        Assert.Equal(new Vector3(5f, 5f, 5f), egg.transform.position);
     }
 }

@@ -109,7 +109,17 @@ namespace UnityEngine.Playables
 
     public class PlayableDirector : Behaviour
     {
+        public bool playOnAwake = true;
+
         public PlayState state { get; private set; }
+
+        private void Awake()
+        {
+            if (playOnAwake)
+            {
+                Play();
+            }
+        }
 
         public void Play()
         {
