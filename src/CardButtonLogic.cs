@@ -111,6 +111,8 @@ public class CardButtonLogic : MonoBehaviour, IPointerClickHandler, IBeginDragHa
     {
         if (GameManager.gameManager.GetLevelState() != GameManager.LevelState.running)
             return;
+        if (Card.cardManager.getCardNumber(cardType) == 0)
+            return;
         // The card is used up only when DropCard reports an object under the mouse.
         if (MouseManager.mouseManager.DropCard())
         {

@@ -77,6 +77,11 @@ public class CardTests : World
         Assert.False(shop.duang.activeSelf);
         Assert.Equal(0, shop.card.getCardNumber(Card.cardType.Rotate));
         Assert.Equal("0", shop.count.text);
+
+        shop.button.OnBeginDrag(Click(PointerEventData.InputButton.Left));
+        shop.button.OnEndDrag(Click(PointerEventData.InputButton.Left));
+        Assert.Equal(0, shop.card.getCardNumber(Card.cardType.Rotate));
+        Assert.Equal("0", shop.count.text);
     }
 
     [Fact]
