@@ -67,9 +67,7 @@ public class L2BedCardExample : CardEffect
             CardEffectFix();
         }
         if (is_draw) {
-            // Translate defaults to local space, so a world-space forward vector passed here gives
-            // forward only when the object is not rotated.
-            transform.Translate(transform.forward*Time.deltaTime*3);
+            transform.Translate(Vector3.forward*Time.deltaTime*3);
         }
     }
     public override bool CanPutCard(Card.cardType cardType)

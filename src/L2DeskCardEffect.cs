@@ -69,9 +69,7 @@ public class L2DeskCardEffect : CardEffect
         }
         if (is_draw)
         {
-            // Local-space Translate with transform.up, so it moves straight up only while the
-            // object is upright.
-            transform.Translate(transform.up * Time.deltaTime*2);
+            transform.Translate(Vector3.up * Time.deltaTime*2);
         }
     }
     public override bool CanPutCard(Card.cardType cardType)

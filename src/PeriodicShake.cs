@@ -9,6 +9,9 @@ public class PeriodicShake : MonoBehaviour
 
     public bool test;
 
+    Vector3 originalCamPos;
+    bool shaking;
+
     public void PlayShake()
      {
          // Any running shake is cancelled first, so only one coroutine moves the camera.
@@ -33,7 +36,12 @@ public class PeriodicShake : MonoBehaviour
         float randomStartX = Random.Range(-1000.0f, 1000.0f);
         float randomStartY = Random.Range(-1000.0f, 1000.0f);
 
-        Vector3 originalCamPos = Camera.main.transform.position;
+        // A shake that cancels a running one keeps that one's start, so the camera still returns.
+        if (!shaking)
+        {
+            originalCamPos = Camera.main.transform.position;
+        }
+        shaking = true;
 
         while (elapsed < duration)
         {
@@ -51,14 +59,13 @@ public class PeriodicShake : MonoBehaviour
             x *= magnitude * damper; 
             y *= magnitude * damper; 
 
-            // x and y are the offset alone, not added to the start position. Only z is kept from
-            // the start.
-            Camera.main.transform.position = new Vector3(x, y, originalCamPos.z);
+            Camera.main.transform.position = new Vector3(originalCamPos.x + x, originalCamPos.y + y, originalCamPos.z);
 
             yield return null;
         }
 
         // Runs only when the full duration completes.
         Camera.main.transform.position = originalCamPos;
+        shaking = false;
     }
 }

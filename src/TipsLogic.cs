@@ -29,11 +29,10 @@ public class TipsLogic : MonoBehaviour
     }
     private void OnTriggerExit(Collider other)
     {
-        
-            // Hides on any exit, not only the Player's, so another collider leaving can hide a
-            // hint the player still stands in.
+        if (other.CompareTag("Player"))
+        {
             m_text.SetActive(false);
-        
+        }
 
     }
 }

@@ -24,6 +24,7 @@ public class vPickupItem : MonoBehaviour
                 _renderer.enabled = false;
             }
 
+            GetComponent<Collider>().enabled = false;
             _audioSource.PlayOneShot(_audioClip);
             Destroy(gameObject, _audioClip.length);
         }

@@ -51,31 +51,33 @@ public class EffectTests : World
         L2DeskCardEffect desk = Target<L2DeskCardEffect>("Desk");
         AudioClip sound = Clip("draw");
         Host.Set(desk, "m_Sound", sound);
+        desk.transform.rotation = Quaternion.Euler(0f, 0f, 30f);
         Host.Step();
 
         desk.MousePut(Card.cardType.Draw);
         Assert.Equal(new[] { sound }, desk.GetComponent<AudioSource>().played);
         Host.Step(50);
-        Assert.Equal(2f, desk.transform.position.y, 3);
+        Assert.Equal("(-1.00, 1.73, 0.00)", desk.transform.position.ToString());
         Enter(desk, Body("Shelf", "Stop"));
         Host.Step(10);
-        Assert.Equal(2f, desk.transform.position.y, 3);
+        Assert.Equal(1.732f, desk.transform.position.y, 3);
     }
 
     [Fact]
     public void BedSlidesForwardUntilStopAndPictureSpinsOneTurn()
     {
         L2BedCardExample bed = Target<L2BedCardExample>("Bed");
+        bed.transform.rotation = Quaternion.Euler(0f, 90f, 0f);
         L2PicCardEffect picture = Target<L2PicCardEffect>("Picture");
         Host.Step();
         bed.MousePut(Card.cardType.Draw);
         picture.MousePut(Card.cardType.Rotate);
         Host.Step(50);
-        Assert.Equal(3f, bed.transform.position.z, 3);
+        Assert.Equal("(3.00, 0.00, 0.00)", bed.transform.position.ToString());
         Assert.InRange(picture.transform.up.x, -0.867f, -0.865f);
         Enter(bed, Body("Wall", "Stop"));
         Host.Step(350);
-        Assert.Equal(3f, bed.transform.position.z, 3);
+        Assert.Equal(3f, bed.transform.position.x, 3);
         Assert.False(picture.is_rotating);
         Assert.InRange(picture.transform.up.y, 0.99f, 1f);
     }

@@ -63,8 +63,11 @@ public class PlayerTests : World
         shake.PlayShake();
         Host.Step(10);
         Assert.NotEqual(5f, camera.transform.position.x);
+        Assert.InRange(camera.transform.position.x, 4.9f, 5.1f);
+        Assert.InRange(camera.transform.position.y, 4.9f, 5.1f);
         Assert.Equal(-10f, camera.transform.position.z);
-        Host.Step(20);
+        shake.PlayShake();
+        Host.Step(30);
         Assert.Equal("(5.00, 5.00, -10.00)", camera.transform.position.ToString());
     }
 

@@ -112,6 +112,7 @@ public class PropTests : World
     public void PickupsAndTimedObjectsGoAfterTheirTime()
     {
         vPickupItem pickup = Make<vPickupItem>("Coin");
+        pickup.gameObject.AddComponent<Collider>();
         AudioSource source = pickup.gameObject.AddComponent<AudioSource>();
         Renderer mesh = Make<Renderer>("Mesh");
         mesh.transform.SetParent(pickup.transform);
