@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Card target that tips up to Max_angel degrees around rotetatCenter, then stops.
+/// Card target that tips up to MaxAngle degrees around rotetatCenter, then stops.
 /// </summary>
 public class cardEffectExample4 : CardEffect
 {
@@ -15,7 +15,7 @@ public class cardEffectExample4 : CardEffect
     [SerializeField]
     private AudioClip m_Sound;
     private AudioSource m_audioSource;
-    private float Max_angel = 60;
+    private float MaxAngle = 60;
 
     /// <summary>
     /// Indexed by (int)Card.cardType; the order must match that enum.
@@ -31,7 +31,7 @@ public class cardEffectExample4 : CardEffect
     /// Degrees turned so far; it is never reset, so a second Rotate card does nothing once the
     /// limit is reached.
     /// </summary>
-    float angel = 0;
+    float angle = 0;
 
     // Start is called before the first frame update
 
@@ -51,11 +51,11 @@ public class cardEffectExample4 : CardEffect
             // The check comes before the step, so the last step can overshoot: at 30 degrees per
             // second with 0.02 s steps the limit lands exactly on 60.0 after 100 steps, and other
             // timesteps can go past it.
-            if (angel < Max_angel)
+            if (angle < MaxAngle)
             {
                 // Negative world forward, so it tips clockwise when viewed from the front.
                 transform.RotateAround(rotetatCenter.transform.position, -Vector3.forward, m_EulerAngleVelocity * Time.deltaTime);
-                angel += m_EulerAngleVelocity * Time.deltaTime;
+                angle += m_EulerAngleVelocity * Time.deltaTime;
             }
             else {
                 is_rotating = false;
@@ -138,7 +138,7 @@ public class cardEffectExample4 : CardEffect
         if (other.CompareTag("Stop"))
         {
             // Only the sound here; reaching "Stop" does not end the rotation, which stops only at
-            // Max_angel.
+            // MaxAngle.
             m_audioSource.PlayOneShot(m_Sound);
         }
 
