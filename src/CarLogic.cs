@@ -38,10 +38,10 @@ public class CarLogic : MonoBehaviour
             // The material is set on the chosen prefab before cloning, so the clone is created
             // with it. Both arrays must be non-empty.
             m_Car.GetComponent<Renderer>().material = m_Materials[Random.Range(0, m_Materials.Length)];
-            GameObject tempsurrounding = Instantiate(m_Car) as GameObject;
+            GameObject clone = Instantiate(m_Car);
 
             // Height is forced to 0 whatever the spawner's y is.
-            tempsurrounding.transform.position = new Vector3(m_spawnposition.x, 0, m_spawnposition.z);
+            clone.transform.position = new Vector3(m_spawnposition.x, 0, m_spawnposition.z);
             m_cooldown = 3f;
         }
     }

@@ -22,7 +22,7 @@ public class CloudLogic : MonoBehaviour
         if (cooldown <= 0)
         {
             cooldown = 3f;
-            GameObject clone = Instantiate(Egg) as GameObject;
+            GameObject clone = Instantiate(Egg);
             clone.transform.position = transform.position;
         }
     }

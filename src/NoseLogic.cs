@@ -65,7 +65,7 @@ public class NoseLogic : MonoBehaviour
     /// </summary>
     private void OnTriggerEnter(Collider other)
     {
-        if (other.tag == "Player"&isElastic)
+        if (other.tag == "Player" && isElastic)
         {
             other.GetComponent<Rigidbody>().AddForce( new Vector3(0, force, 0));
         }
