@@ -49,9 +49,8 @@ public class AnimationControl : MonoBehaviour
     {
         // The integer Random.Range excludes the maximum, so 3 clips give 0, 1 or 2.
         int random = Random.Range(0, numOfClips);
-        string objectType = "Death";
         Debug.Log(random);
-        GetComponent<Animator>().SetInteger(objectType, random);
+        GetComponent<Animator>().SetInteger("Death", random);
     }
 
 }

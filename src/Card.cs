@@ -81,17 +81,17 @@ public class Card : MonoBehaviour
             return;
         cardNumber[(int)addType]++;
     }
-    public void decCardNumber(cardType addType)
+    public void decCardNumber(cardType nowType)
     {
-        if (addType == cardType.None)
+        if (nowType == cardType.None)
             return;
-        cardNumber[(int)addType]--;
+        cardNumber[(int)nowType]--;
     }
-    public int getCardNumber(cardType addType)
+    public int getCardNumber(cardType nowType)
     {
-        if (addType == cardType.None)
+        if (nowType == cardType.None)
             return 0;
-        return cardNumber[(int)addType];
+        return cardNumber[(int)nowType];
     }
 
     /// <summary>
